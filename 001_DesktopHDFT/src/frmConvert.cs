@@ -12,17 +12,21 @@ namespace DesktopHDFT
         /// </summary>
         private string[] _varinfo;
 
-        private string[] variabletypes = { "Flow Rate", "Concentration", "Load", "Precipitation", "Temperature", "Solar Radiation", "Cloud Cover", "Dew Point", "Wind Speed", "Soil Moisture" };
-        private string[] unitsflow = { "cfs", "cms", "acre-ft/day" };
-        private string[] unitsconc = { "mg/l", "ug/l" };
-        private string[] unitsload = { "lbs/day", "kg/day", "tons/day", "kg/sec"};
-        private string[] unitsprecip = { "in OR in/interval", "mm OR mm/interval" };
-        private string[] unitstemp = { "degC", "degF" };
-        private string[] unitssolarrad = { "langley/min", "langley/hr", "watt/sqm" };
-        private string[] unitscloudcov = { "tenths"};
-        private string[] unitsdewpt = { "degC", "degF" };
-        private string[] unitsws = { "mph", "m/s" };
-        private string[] unitssoilm = { "in/hr", "mm/hr" };
+        internal static string[] variabletypes = { "Flow Rate", "Concentration", "Load", "Precipitation", "Temperature", "Solar Radiation", "Cloud Cover", "Dew Point", "Wind Speed", "Soil Moisture" };
+        internal static string[] unitsflow = { "cfs", "cms", "acre-ft/day" };
+        internal static string[] unitsconc = { "mg/l", "ug/l" };
+        internal static string[] unitsload = { "lbs/day", "kg/day", "tons/day", "kg/sec"};
+        internal static string[] unitsprecip = { "in OR in/interval", "mm OR mm/interval" };
+        internal static string[] unitstemp = { "degC", "degF" };
+        internal static string[] unitssolarrad = { "langley/min", "langley/hr", "watt/sqm" };
+        internal static string[] unitscloudcov = { "tenths"};
+        internal static string[] unitsdewpt = { "degC", "degF" };
+        internal static string[] unitsws = { "mph", "m/s" };
+        internal static string[] unitssoilm = { "in/hr", "mm/hr" };
+        /// <summary>
+        /// The units offered for each entry of variabletypes, in the same order.
+        /// </summary>
+        internal static string[][] unitlists = { unitsflow, unitsconc, unitsload, unitsprecip, unitstemp, unitssolarrad, unitscloudcov, unitsdewpt, unitsws, unitssoilm };
         private string[] unitsda = { "sqmi", "acres", "sqkm" };
         private string[] unitscumflow = { "cuft", "m^3", "acre-ft" };
 
@@ -89,7 +93,7 @@ namespace DesktopHDFT
                     break;
             }
             cboUnits.SelectedIndex = 0;
-            cboCumulativeFlowUnits.SelectedItem = 0;
+            cboCumulativeFlowUnits.SelectedItem = unitscumflow[0];
             // Cloud Cover has one unit, "tenths", so Done starts enabled and the same-units check
             // is skipped for it.
             if (_varinfo[0].Equals("Cloud Cover"))
@@ -232,15 +236,15 @@ namespace DesktopHDFT
                     // path.
                     _tounits = cboUnits.SelectedItem.ToString();
                     _cancel = false;
-                    // The form is hidden, not closed, so the caller can still read ToUnits,
+                    // Closing a dialog does not dispose it, so the caller can still read ToUnits,
                     // DrainageArea and the flags afterwards.
-                    this.Hide();
+                    this.Close();
                 }
             }
             else
             {
                 _cancel = false;
-                this.Hide();
+                this.Close();
             }
         }
 

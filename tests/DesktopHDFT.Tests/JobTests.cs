@@ -1,0 +1,247 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using TSProcess;
+using Xunit;
+
+namespace DesktopHDFT.Tests
+{
+    public class JobTests
+    {
+        private const string SeparateFile = "Station 01234 daily flow\nDate,Time,Flow\n20200101,1230,100\n20200102,1230,-999\n20200103,1230,200\n";
+
+        private static Session Identified(string file = SeparateFile)
+        {
+            Session s = new Session();
+            s.Import(s.Write("in.txt", file));
+            s.Headers(2);
+            s.Identify("rbSeparate", 0, 1, 2, "Flow Rate", "cfs");
+            return s;
+        }
+
+        private static void ChooseUnits(frmConvert f, string units)
+        {
+            Session.Get<ComboBox>(f, "cboUnits").SelectedItem = units;
+        }
+
+        [Fact]
+        public void StartShowsTheMainWindow()
+        {
+            string title = null;
+            Session.When<MainForm>(f => { title = f.Text; f.Close(); });
+            typeof(MainForm).Assembly.EntryPoint.Invoke(null, null);
+            Assert.Equal("Desktop HDFT", title);
+        }
+
+        [Fact]
+        public void ImportShowsEachLineInTheGrid()
+        {
+            using (Session s = new Session())
+            {
+                s.Import(s.Write("in.txt", SeparateFile));
+                Assert.Equal("File has 5 lines", s.Status(2));
+                Assert.Equal(new[] { "Line" }, s.Columns());
+                Assert.Equal("20200102,1230,-999", s.Cell(3, 0));
+                Assert.True(s.Enabled("btnHeaders"));
+                Assert.False(s.Enabled("btnIdentify"));
+            }
+        }
+
+        [Fact]
+        public void ImportOfABigFileLoadsItsFirst250Lines()
+        {
+            using (Session s = new Session())
+            {
+                StringBuilder sb = new StringBuilder();
+                for (int i = 0; i < 100000; i++) sb.Append("20200101,1230," + i + "\n");
+                s.Import(s.Write("big.txt", sb.ToString()));
+                Assert.Equal("Showing 250 lines of big file.", s.Status(2));
+                Assert.Equal(250, s.Grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+                Assert.Equal("20200101,1230,249", s.Cell(249, 0));
+                Assert.True(ProcessFileInfo.getProcessInfo(false).BigFile);
+            }
+        }
+
+        [Fact]
+        public void HeadersSplitsTheDataLinesIntoColumns()
+        {
+            using (Session s = new Session())
+            {
+                s.Import(s.Write("in.txt", SeparateFile));
+                s.Headers(2);
+                Assert.Equal(new[] { "Col 0", "Col 1", "Col 2" }, s.Columns());
+                Assert.Equal("20200101", s.Cell(0, 0));
+                Assert.Equal("-999", s.Cell(1, 2));
+                Assert.Equal(2, ProcessFileInfo.getProcessInfo(false).FirstLine);
+                Assert.Equal("File appears to have 3 columns of data.", s.Status(3));
+                Assert.True(s.Enabled("btnIdentify"));
+            }
+        }
+
+        [Fact]
+        public void HeadersLeftInPlaceGiveTheVariableWidthMessage()
+        {
+            using (Session s = new Session())
+            {
+                s.Import(s.Write("in.txt", "Flow at the gauge\n20200101,1230,100\n"));
+                Func<bool> shown = Session.CloseMessage("File has variable number of columns.");
+                s.Headers(0);
+                Assert.True(shown());
+                Assert.Equal(0, ProcessFileInfo.getProcessInfo(false).FirstLine);
+                Assert.True(s.Enabled("btnHeaders"));
+                Assert.False(s.Enabled("btnIdentify"));
+            }
+        }
+
+        [Fact]
+        public void IdentifyKeepsTheNamedColumnsAndCancelChangesNothing()
+        {
+            using (Session s = new Session())
+            {
+                s.Import(s.Write("in.txt", "Date,Time,Stage,Flow\n20200101,1230,3.1,100\n"));
+                s.Headers(1);
+                s.Identify("rbSeparate", 0, 1, 3, "Flow Rate", "cfs", cancel: true);
+                Assert.Equal(new[] { "Col 0", "Col 1", "Col 2", "Col 3" }, s.Columns());
+                Assert.True(s.Enabled("btnIdentify"));
+
+                s.Identify("rbSeparate", 0, 1, 3, "Flow Rate", "cfs");
+                Assert.Equal(new[] { "Date", "Time", "Flow Rate (cfs)" }, s.Columns());
+                Assert.Equal("100", s.Cell(0, 2));
+                ProcessFileInfo info = ProcessFileInfo.getProcessInfo(false);
+                Assert.Equal(new[] { 0, 1, 3 }, info.ColNdxs);
+                Assert.False(info.NoTime);
+                Assert.Equal("yyyyMMdd HHmm", info.DateFormat);
+                Assert.True(s.Enabled("btnConvert"));
+            }
+        }
+
+        [Fact]
+        public void ConvertAddsTheConvertedColumn()
+        {
+            using (Session s = Identified())
+            {
+                s.Convert(f => ChooseUnits(f, "cms"));
+                Assert.Equal(new[] { "Date", "Time", "Flow Rate cfs", "Flow Rate cms" }, s.Columns());
+                Assert.Equal(100 * 0.028316847, double.Parse(s.Cell(0, 3)), 9);
+                Assert.False(s.Enabled("btnConvert"));
+                Assert.True(s.Enabled("btnExport"));
+            }
+        }
+
+        [Fact]
+        public void ExportWritesDateTabValue()
+        {
+            using (Session s = Identified())
+            {
+                Assert.Equal(new[] { "01/01/2020 12:30\t100", "01/02/2020 12:30\t-999", "01/03/2020 12:30\t200" }, s.Export());
+                Assert.Equal("File has been exported", s.Status(3));
+            }
+        }
+
+        [Fact]
+        public void MissingMarkerPassesConversionAndExportUnchanged()
+        {
+            using (Session s = Identified())
+            {
+                s.Convert(f => ChooseUnits(f, "cms"));
+                Assert.Equal("-999", s.Cell(1, 3));
+                Assert.Equal(new[] { "01/01/2020 12:30\t2.831685", "01/02/2020 12:30\t-999", "01/03/2020 12:30\t5.663369" }, s.Export());
+            }
+        }
+
+        [Theory]
+        [InlineData("cbConvert2Cumulative", "Cumulative Flow m^3", "01/01/2020 12:30\t244657.554555")]
+        [InlineData("cbConvert2Linear", "Flow Rate mm/day", "01/01/2020 12:30\t9.446")]
+        public void FlowChoicesReachTheColumnAndTheFile(string choice, string column, string firstLine)
+        {
+            using (Session s = Identified())
+            {
+                s.Convert(f =>
+                {
+                    Session.Get<CheckBox>(f, choice).Checked = true;
+                    Session.Get<ComboBox>(f, "cboCumulativeFlowUnits").SelectedItem = "m^3";
+                    Session.Get<TextBox>(f, "textBox1").Text = "10";
+                });
+                Assert.Equal(column, s.Columns()[3]);
+                Assert.Equal(firstLine, s.Export()[0]);
+            }
+        }
+
+        [Fact]
+        public void ConvertRejectsAMissingOrNonPositiveDrainageArea()
+        {
+            using (Session s = Identified())
+            {
+                s.Convert(f =>
+                {
+                    Func<bool> notPositive = Session.CloseMessage("Input Error");
+                    Session.Get<CheckBox>(f, "cbConvert2Linear").Checked = true;
+                    Session.Get<TextBox>(f, "textBox1").Text = "0";
+                    Func<bool> missing = Session.CloseMessage("Enter a number.");
+                    Session.Click(f, "btnDone");
+                    Assert.True(notPositive() && missing() && f.Visible);
+                    Session.Click(f, "btnCancel");
+                });
+                Assert.Equal(3, s.Columns().Length);
+            }
+        }
+
+        [Theory]
+        [InlineData("rbDateOnly", "20200101,100\n", "01/01/2020\t100")]
+        [InlineData("rbDateOnly", "2020-01-15,100\n", "01/15/2020\t100")]
+        [InlineData("rbDateTime", "202001011230,100\n", "01/01/2020 12:30\t100")]
+        public void ExportReadsEachDateLayout(string layout, string file, string line)
+        {
+            using (Session s = new Session())
+            {
+                s.Import(s.Write("in.txt", "Date,Flow\n" + file));
+                s.Headers(1);
+                s.Identify(layout, 0, 0, 1, "Flow Rate", "cfs");
+                Assert.Equal(new[] { line }, s.Export());
+            }
+        }
+
+        [Fact]
+        public void UserGuideOpensInWordOrSaysWhereToFindIt()
+        {
+            // The build puts the guide beside the program's files, which the tests share; the
+            // test host's own folder, the handler's startup path here, holds none.
+            string program = AppDomain.CurrentDomain.BaseDirectory;
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(Path.Combine(program, "../../../../../stubs")) + Path.PathSeparator + path);
+            try
+            {
+                Assert.True(new CSHelp(program, null).Status);
+                using (Session s = new Session())
+                {
+                    Assert.True(OpenGuide(s));
+                }
+                Environment.SetEnvironmentVariable("PATH", "/usr/bin:/bin");
+                Assert.False(new CSHelp(program, null).Status);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+
+        /// <summary>Clicks Help > User Guide; true when the "not found" message came.</summary>
+        private static bool OpenGuide(Session s)
+        {
+            Func<bool> notFound = Session.CloseMessage("MS Word application not found.");
+            ToolStripMenuItem help = (ToolStripMenuItem)Session.Get<MenuStrip>(s.Form, "menuStrip1").Items[0];
+            help.DropDownItems["userGuideToolStripMenuItem"].PerformClick();
+            return notFound();
+        }
+
+        [Fact]
+        public void ExitClosesTheWindow()
+        {
+            Session s = new Session();
+            Session.Click(s.Form, "brnExit");
+            Assert.True(s.Form.IsDisposed || !s.Form.Visible);
+        }
+    }
+}
