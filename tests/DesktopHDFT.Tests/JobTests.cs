@@ -161,8 +161,8 @@ namespace DesktopHDFT.Tests
                 s.Convert(f =>
                 {
                     Session.Get<CheckBox>(f, choice).Checked = true;
-                    Session.Get<ComboBox>(f, "cboCumulativeFlowUnits").SelectedItem = "m^3";
-                    Session.Get<TextBox>(f, "textBox1").Text = "10";
+                    if (choice == "cbConvert2Cumulative") Session.Get<ComboBox>(f, "cboCumulativeFlowUnits").SelectedItem = "m^3";
+                    else Session.Get<TextBox>(f, "textBox1").Text = "10";
                 });
                 Assert.Equal(column, s.Columns()[3]);
                 Assert.Equal(firstLine, s.Export()[0]);
@@ -174,16 +174,20 @@ namespace DesktopHDFT.Tests
         {
             using (Session s = Identified())
             {
+                bool notPositive = false, missing = false, stayed = false;
                 s.Convert(f =>
                 {
-                    Func<bool> notPositive = Session.CloseMessage("Input Error");
+                    Func<bool> areaMessage = Session.CloseMessage("Input Error");
                     Session.Get<CheckBox>(f, "cbConvert2Linear").Checked = true;
                     Session.Get<TextBox>(f, "textBox1").Text = "0";
-                    Func<bool> missing = Session.CloseMessage("Enter a number.");
+                    notPositive = areaMessage();
+                    Func<bool> doneMessage = Session.CloseMessage("Enter a number.");
                     Session.Click(f, "btnDone");
-                    Assert.True(notPositive() && missing() && f.Visible);
+                    missing = doneMessage();
+                    stayed = f.Visible;
                     Session.Click(f, "btnCancel");
                 });
+                Assert.True(notPositive && missing && stayed);
                 Assert.Equal(3, s.Columns().Length);
             }
         }

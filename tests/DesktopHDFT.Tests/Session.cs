@@ -19,6 +19,13 @@ namespace DesktopHDFT.Tests
         public readonly MainForm Form = new MainForm();
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "hdft-" + Guid.NewGuid().ToString("N"));
 
+        static Session()
+        {
+            // A failure inside a dialog's handler then ends the test instead of waiting on an
+            // error dialog.
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+        }
+
         public Session()
         {
             Directory.CreateDirectory(_dir);
