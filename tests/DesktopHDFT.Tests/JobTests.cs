@@ -12,10 +12,10 @@ namespace DesktopHDFT.Tests
     {
         private const string SeparateFile = "Station 01234 daily flow\nDate,Time,Flow\n20200101,1230,100\n20200102,1230,-999\n20200103,1230,200\n";
 
-        private static Session Identified(string file = SeparateFile)
+        private static Session Identified()
         {
             Session s = new Session();
-            s.Import(s.Write("in.txt", file));
+            s.Import(s.Write("in.txt", SeparateFile));
             s.Headers(2);
             s.Identify("rbSeparate", 0, 1, 2, "Flow Rate", "cfs");
             return s;
