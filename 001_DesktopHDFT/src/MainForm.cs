@@ -36,8 +36,6 @@ namespace DesktopHDFT
 
         private void btnImport_Click(object sender, EventArgs e)
         {
-            // Get process file info
-            _fileinfo = TSProcess.ProcessFileInfo.getProcessInfo(true);
             bool loaded = false;
             string doc = string.Empty;
 
@@ -50,6 +48,8 @@ namespace DesktopHDFT
             string s = openFileDialog1.FileName;
 
             if (s == null || s == "") return;
+            // Get process file info
+            _fileinfo = TSProcess.ProcessFileInfo.getProcessInfo(true);
             _fileinfo.FileIn = s;
 
             // Process file and load into document variable

@@ -81,6 +81,20 @@ namespace DesktopHDFT.Tests
         }
 
         [Fact]
+        public void ImportCancelledKeepsTheEarlierFileForHeaders()
+        {
+            using (Session s = new Session())
+            {
+                s.Import(s.Write("in.txt", SeparateFile));
+                Session.ChooseFile("Open", "Cancel", null);
+                Session.Click(s.Form, "btnImport");
+                s.Headers(2);
+                Assert.Equal(new[] { "Col 0", "Col 1", "Col 2" }, s.Columns());
+                Assert.Equal(2, ProcessFileInfo.getProcessInfo(false).FirstLine);
+            }
+        }
+
+        [Fact]
         public void HeadersLeftInPlaceGiveTheVariableWidthMessage()
         {
             using (Session s = new Session())

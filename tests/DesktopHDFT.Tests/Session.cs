@@ -159,12 +159,12 @@ namespace DesktopHDFT.Tests
             return () => { timer.Stop(); return seen; };
         }
 
-        /// <summary>Fills the file dialog with this title with the path and presses its button.</summary>
+        /// <summary>Fills the file dialog with this title with the path, if any, and presses its button.</summary>
         public static void ChooseFile(string title, string button, string path)
         {
             When(f => f.Text == title, f =>
             {
-                All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                if (path != null) All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 All(f).OfType<Button>().First(b => b.Text == button).PerformClick();
             });
         }
