@@ -80,6 +80,7 @@ namespace DesktopHDFT
                 else
                 {
                     // Too big to read at once, loaded below
+                    sr.Close();
                     loaded = false;
                 }
                 // the length of a string is limited in .net
@@ -88,11 +89,11 @@ namespace DesktopHDFT
             {
                 // Load file line by a mlmited number of lines
                 sr = new System.IO.StreamReader(s);
-                for (int i = 0; i < MAXLINES; i ++ )
+                for (int i = 0; i < MAXLINES && !sr.EndOfStream; i ++ )
                 {
                     // Remove empty value at end of line for tabs
                     doctmp = sr.ReadLine().Replace("\t\t\r", "\t-999\t\r");
-                    doctmp = sr.ReadLine().Replace("\t\r", "\t-999\r");
+                    doctmp = doctmp.Replace("\t\r", "\t-999\r");
                     doctmp = doctmp + "\n";
                     // Check for empty value for tabs
                     if (doctmp.StartsWith("\t\t")) doctmp = "-999" + doctmp.Substring(1);
@@ -148,9 +149,8 @@ namespace DesktopHDFT
                         // Load file line by a mlmited number of lines
                         toolStripTextBox1.Text = "Opening very big file " + s;
                         sr = new System.IO.StreamReader(s);
-                        // ReadLine returns null after the last line, so this loop needs the file
-                        // to hold at least MAXLINES lines.
-                        for (int i = 0; i < MAXLINES; i++)
+                        // The loop ends early when the file holds fewer than MAXLINES lines.
+                        for (int i = 0; i < MAXLINES && !sr.EndOfStream; i++)
                         {
                             // Remove empty value at end of line for tabs
                             doctmp = sr.ReadLine().Replace("\t\t\r", "\t-999\t\r");
@@ -193,7 +193,7 @@ namespace DesktopHDFT
                         // Load file line by a mlmited number of lines
                         toolStripTextBox1.Text = "Opening very big file " + s;
                         sr = new System.IO.StreamReader(s);
-                        for (int i = 0; i < MAXLINES; i++)
+                        for (int i = 0; i < MAXLINES && !sr.EndOfStream; i++)
                         {
                             // Remove empty value at end of line for tabs
                             doctmp = sr.ReadLine().Replace("\t\t\r", "\t-999\t\r");
@@ -778,7 +778,7 @@ namespace DesktopHDFT
                             // If icol lies past the end of the trimmed line, Substring throws and
                             // the whole table build fails into the caller's catch.
                             if (emptysp == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals(" ") ||
-                                emptytab == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals("   ") ||
+                                emptytab == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals("\t") ||
                                 emptyc == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals(",") ||
                                 emptype == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals("|"))
                             {
@@ -958,7 +958,7 @@ namespace DesktopHDFT
                                 {
                                 icol = arrCols[i];
                                 if (emptysp == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals(" ") ||
-                                    emptytab == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals("   ") ||
+                                    emptytab == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals("\t") ||
                                     emptyc == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals(",") ||
                                     emptype == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals("|"))
                                     {

@@ -32,7 +32,10 @@ namespace DesktopHDFT
 
         private string _tounits = string.Empty;
         private string _daunits = string.Empty;
-        private bool _cancel;
+        /// <summary>
+        /// Only Done clears this, so closing the window counts as a cancel.
+        /// </summary>
+        private bool _cancel = true;
         /// <summary>
         /// NaN means no drainage area has been accepted. It is set only to a parsed value above
         /// zero, and invalid text leaves the last accepted value in place.
@@ -243,6 +246,8 @@ namespace DesktopHDFT
             }
             else
             {
+                // The cumulative conversion takes its units from its own combo.
+                if (_performCumFlowConversion) _tounits = cboCumulativeFlowUnits.SelectedItem.ToString();
                 _cancel = false;
                 this.Close();
             }
@@ -250,8 +255,8 @@ namespace DesktopHDFT
 
         private void cboCumulativeFlowUnits_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // This overwrites _tounits, so ToUnits returns the cumulative-flow unit when that
-            // combo changed last. Whichever of the two unit combos changed last sets the value.
+            // Done reads the unit combo of the chosen conversion again, so ToUnits does not depend
+            // on which combo changed last.
             _tounits = cboCumulativeFlowUnits.SelectedItem.ToString();
         }
     }

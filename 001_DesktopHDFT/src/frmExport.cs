@@ -93,10 +93,10 @@ namespace DesktopHDFT
 				// in the preview.
 				if (!checkDate.Equals("-999"))
 				{
-					// The general parse is tried first; the exact parse with the configured format
-					// only runs if it fails.
-					if (DateTime.TryParse(checkDate, out dtDate)
-						|| DateTime.TryParseExact(checkDate, this._procInfo.DateFormat, null, DateTimeStyles.None, out dtDate))
+					// The exact parse with the configured format is tried first, as in the export; the
+					// general parse only runs if it fails.
+					if (DateTime.TryParseExact(checkDate, this._procInfo.DateFormat, null, DateTimeStyles.None, out dtDate)
+						|| DateTime.TryParse(checkDate, out dtDate))
 					{
 						string sDate = dtDate.ToString(exportDateTimeFormat);
 

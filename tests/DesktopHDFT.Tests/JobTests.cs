@@ -78,6 +78,14 @@ namespace DesktopHDFT.Tests
                 Assert.Equal("File appears to have 3 columns of data.", s.Status(3));
                 Assert.True(s.Enabled("btnIdentify"));
             }
+            using (Session s = new Session())
+            {
+                // The double space makes the last line of this tab file split into one field more.
+                s.Import(s.Write("tab.txt", "01/01/2020 12:30\t100\n01/02/2020  12:30\t200\n"));
+                s.Headers(0);
+                Assert.Equal(new[] { "Col 0", "Col 1", "Col 2" }, s.Columns());
+                Assert.Equal("200", s.Cell(1, 2));
+            }
         }
 
         [Fact]
@@ -166,20 +174,35 @@ namespace DesktopHDFT.Tests
         }
 
         [Theory]
-        [InlineData("cbConvert2Cumulative", "Cumulative Flow m^3", "01/01/2020 12:30\t244657.554555")]
-        [InlineData("cbConvert2Linear", "Flow Rate mm/day", "01/01/2020 12:30\t9.446")]
-        public void FlowChoicesReachTheColumnAndTheFile(string choice, string column, string firstLine)
+        [InlineData("cbConvert2Cumulative", "m^3", "Cumulative Flow m^3", "01/01/2020 12:30\t244657.554555")]
+        [InlineData("cbConvert2Cumulative", null, "Cumulative Flow cuft", "01/01/2020 12:30\t8640000")]
+        [InlineData("cbConvert2Linear", "10", "Flow Rate mm/day", "01/01/2020 12:30\t9.446")]
+        public void FlowChoicesReachTheColumnAndTheFile(string choice, string input, string column, string firstLine)
         {
             using (Session s = Identified())
             {
                 s.Convert(f =>
                 {
+                    // A flow-rate unit picked before the cumulative choice is not its target unit.
+                    if (choice == "cbConvert2Cumulative") ChooseUnits(f, "cms");
                     Session.Get<CheckBox>(f, choice).Checked = true;
-                    if (choice == "cbConvert2Cumulative") Session.Get<ComboBox>(f, "cboCumulativeFlowUnits").SelectedItem = "m^3";
-                    else Session.Get<TextBox>(f, "textBox1").Text = "10";
+                    if (choice == "cbConvert2Linear") Session.Get<TextBox>(f, "textBox1").Text = input;
+                    else if (input != null) Session.Get<ComboBox>(f, "cboCumulativeFlowUnits").SelectedItem = input;
                 });
                 Assert.Equal(column, s.Columns()[3]);
                 Assert.Equal(firstLine, s.Export()[0]);
+            }
+        }
+
+        [Fact]
+        public void ConvertClosedByItsCloseBoxChangesNothing()
+        {
+            using (Session s = Identified())
+            {
+                Session.When<frmConvert>(f => f.Close());
+                Session.Click(s.Form, "btnConvert");
+                Assert.Equal(3, s.Columns().Length);
+                Assert.Equal("01/01/2020 12:30\t100", s.Export()[0]);
             }
         }
 
