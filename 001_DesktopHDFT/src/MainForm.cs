@@ -108,10 +108,10 @@ namespace DesktopHDFT
                     doctmp = doctmp.Replace(",,", ",-999,");
                     doctmp = doctmp.Replace("||", "|-999|");
                     doctmp = doctmp.Replace("\t\t", "\t-999\t");
-                    // This runs after the tab pair has been replaced, so it only catches runs of
-                    // three or more tabs. For example, "\t\t\t" becomes "\t-999\t\t", then
-                    // "\t-999\t", which keeps a single placeholder for the run.
-                    doctmp = doctmp.Replace("\t\t", "\t");
+                    // Replace does not rescan its own output, so "\t\t\t" becomes "\t-999\t\t" at
+                    // the first pass. This second pass turns it into "\t-999\t-999\t", one
+                    // placeholder for each empty field.
+                    doctmp = doctmp.Replace("\t\t", "\t-999\t");
                     // Trim also strips a leading or trailing tab, which removes an empty last
                     // field in tab files. That is why only commas and pipes are checked at the
                     // line end below.
@@ -169,7 +169,7 @@ namespace DesktopHDFT
                             doctmp = doctmp.Replace(",,", ",-999,");
                             doctmp = doctmp.Replace("||", "|-999|");
                             doctmp = doctmp.Replace("\t\t", "\t-999\t");
-                            doctmp = doctmp.Replace("\t\t", "\t");
+                            doctmp = doctmp.Replace("\t\t", "\t-999\t");
                             doctmp = doctmp.Trim();
 
                             // Check for empty value at end of line for pipes or commas
@@ -212,7 +212,7 @@ namespace DesktopHDFT
                             doctmp = doctmp.Replace(",,", ",-999,");
                             doctmp = doctmp.Replace("||", "|-999|");
                             doctmp = doctmp.Replace("\t\t", "\t-999\t");
-                            doctmp = doctmp.Replace("\t\t", "\t");
+                            doctmp = doctmp.Replace("\t\t", "\t-999\t");
                             doctmp = doctmp.Trim();
 
                             // Check for empty value at end of line for pipes or commas

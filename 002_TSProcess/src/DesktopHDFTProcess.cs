@@ -62,12 +62,13 @@ namespace TSProcess
             // Starts at -1 so the first line read gets index 0, which is the index compared with
             // FirstLine.
             long linecount = -1;
+            StreamReader tr = null;
             try
             {
                 #region PROCESS_FEED
                 if (bigfile)
                 {
-                    StreamReader tr = new StreamReader(infile);
+                    tr = new StreamReader(infile);
 
                     while ((lines[0] = tr.ReadLine()) != null)
                     {
@@ -85,14 +86,15 @@ namespace TSProcess
                                 lines[0] = "-999" + lines[0].ToString();
                                 // Fills an empty field between two equal separators with the
                                 // missing marker. Replace works on non-overlapping pairs, so
-                                // "\t\t\t" becomes "\t-999\t\t".
-                                lines[0] = lines[0].ToString().Replace("\t\t", "\t-999\t");
+                                // "\t\t\t" becomes "\t-999\t\t", and the second pass fills the
+                                // other tab field, as the table built from the first lines does.
+                                lines[0] = lines[0].ToString().Replace("\t\t", "\t-999\t").Replace("\t\t", "\t-999\t");
                                 lines[0] = lines[0].ToString().Replace("||", "|-999|");
                                 lines[0] = lines[0].ToString().Replace(",,", ",-999,");
                             }
                             else
                             {
-                                lines[0] = lines[0].ToString().Replace("\t\t", "\t-999\t");
+                                lines[0] = lines[0].ToString().Replace("\t\t", "\t-999\t").Replace("\t\t", "\t-999\t");
                                 lines[0] = lines[0].ToString().Replace("||", "|-999|");
                                 lines[0] = lines[0].ToString().Replace(",,", ",-999,");
                             }
@@ -152,6 +154,7 @@ namespace TSProcess
                 _status = _status +
                     "\nExport of file " + infile +
                     "\nFailed during processing; error: " + ex.Message.ToString() + "\nLines processed: " + linecount.ToString();
+                if (tr != null) tr.Close();
                 tw.Flush();
                 tw.Close();
                 return;
@@ -369,11 +372,9 @@ namespace TSProcess
                                         || ldates.Equals("-999 -999")) { ldates = "-999"; }
                                     else
                                     {
-                                        // If TryParseExact fails, test is set to
-                                        // DateTime.MinValue, and that date is what gets formatted.
-                                        DateTime.TryParseExact(ldates, _fileInfo.DateFormat, null,
-                                            DateTimeStyles.None, out test);
-                                        ldates = test.ToString(outdateformat);
+                                        // A date that can't be read is kept as the missing marker.
+                                        ldates = DateTime.TryParseExact(ldates, _fileInfo.DateFormat, null,
+                                            DateTimeStyles.None, out test) ? test.ToString(outdateformat) : "-999";
                                     }
                                 }
                                 else
@@ -382,8 +383,7 @@ namespace TSProcess
                                         || ldates.Equals("-999 -999")) { ldates = "-999"; }
                                     else
                                     {
-                                        DateTime.TryParse(ldates, out test);
-                                        ldates = test.ToString(outdateformat);
+                                        ldates = DateTime.TryParse(ldates, out test) ? test.ToString(outdateformat) : "-999";
                                     }
                                 }
                             }
@@ -395,11 +395,10 @@ namespace TSProcess
                                         ldates.Equals("-999 -999")) { ldates = "-999"; }
                                     else
                                     {
-                                        DateTime.TryParseExact(ldates, _fileInfo.DateFormat, null,
-                                            DateTimeStyles.None, out test);
                                         // When IsDateTime is false, only the date part is written,
                                         // in MM/dd/yyyy.
-                                        ldates = test.ToString(outdatenotimeformat);
+                                        ldates = DateTime.TryParseExact(ldates, _fileInfo.DateFormat, null,
+                                            DateTimeStyles.None, out test) ? test.ToString(outdatenotimeformat) : "-999";
                                     }
                                 }
                                 else
@@ -408,8 +407,7 @@ namespace TSProcess
                                         ldates.Equals("-999 -999")) { ldates = "-999"; }
                                     else
                                     {
-                                        DateTime.TryParse(ldates, out test);
-                                        ldates = test.ToString(outdatenotimeformat);
+                                        ldates = DateTime.TryParse(ldates, out test) ? test.ToString(outdatenotimeformat) : "-999";
                                     }
                                 }
                             }
@@ -421,8 +419,8 @@ namespace TSProcess
                             dateTime = cols[indexs[1]].ToString();
 
                             // Date and time are joined with one space before parsing, so
-                            // DateFormat must describe the combined text. Two missing parts give
-                            // "-999 -999".
+                            // DateFormat must describe the combined text. Two missing parts, or a
+                            // text that can't be read, give "-999 -999".
                             ldates = ldates + " " + dateTime;
 
                             if (dateform != "none" && dateform != "")
@@ -430,8 +428,7 @@ namespace TSProcess
                                 if (ldates.Equals("") || ldates.Equals("-999") || ldates.Equals("-999 -999")) { ldates = "-999 -999"; }
                                 else
                                 {
-                                    DateTime.TryParseExact(ldates, _fileInfo.DateFormat, null, DateTimeStyles.None, out test);
-                                    ldates = test.ToString(outdateformat);
+                                    ldates = DateTime.TryParseExact(ldates, _fileInfo.DateFormat, null, DateTimeStyles.None, out test) ? test.ToString(outdateformat) : "-999 -999";
                                 }
                             }
                             else
@@ -439,8 +436,7 @@ namespace TSProcess
                                 if (ldates.Equals("") || ldates.Equals("-999") || ldates.Equals("-999 -999")) { ldates = "-999 -999"; }
                                 else
                                 {
-                                    DateTime.TryParse(ldates, out test);
-                                    ldates = test.ToString(outdateformat);
+                                    ldates = DateTime.TryParse(ldates, out test) ? test.ToString(outdateformat) : "-999 -999";
                                 }
                             }
                         }

@@ -22,8 +22,7 @@ namespace TSProcess
         {
             try
             {
-                // A source other than "tenths" matches no case, so _cval stays NaN and the message
-                // still reports ok.
+                // A source other than "tenths" gives NaN and "Did not find a conversion."
                 switch (_units)
                 {
                     case "tenths":
@@ -38,6 +37,10 @@ namespace TSProcess
                             return;
                         }
                         break;
+                    default:
+                        _cval = Double.NaN;
+                        _message = "Did not find a conversion.";
+                        return;
                 }
                 _message = "Cloud Cover conversion ok.";
             }

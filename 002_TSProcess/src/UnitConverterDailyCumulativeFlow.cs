@@ -91,6 +91,10 @@ namespace TSProcess
                             return;
                         }
                         break;
+                    default:
+                        _cval = Double.NaN;
+                        _message = "Did not find a conversion.";
+                        return;
                 }
                 _message = "Daily Cumulative Flow conversion ok.";
             }

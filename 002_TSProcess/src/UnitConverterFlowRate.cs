@@ -83,6 +83,10 @@ namespace TSProcess
                             return;
                         }
                         break;
+                    default:
+                        _cval = Double.NaN;
+                        _message = "Did not find a conversion.";
+                        return;
                 }
                 _message = "FlowRate conversion ok.";
             }

@@ -18,7 +18,7 @@ namespace TSProcess
         {
             try
             {
-                // An unlisted source unit matches no case and leaves _cval as NaN.
+                // An unlisted source unit goes to default and leaves _cval as NaN.
                 switch (_units)
                 {
                     case "langley/min":
@@ -88,6 +88,10 @@ namespace TSProcess
                             return;
                         }
                         break;
+                    default:
+                        _cval = Double.NaN;
+                        _message = "Did not find a conversion.";
+                        return;
                 }
                 _message = "Solar Radiation conversion ok.";
             }

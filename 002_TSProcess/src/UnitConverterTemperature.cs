@@ -22,8 +22,7 @@ namespace TSProcess
         {
             try
             {
-                // A source unit other than "degC" or "degF" matches no case, so _cval stays NaN
-                // from the constructor.
+                // A source unit other than "degC" or "degF" goes to default, so _cval is NaN.
                 switch (_units)
                 {
                     case "degC":
@@ -61,6 +60,10 @@ namespace TSProcess
                             return;
                         }
                         break;
+                    default:
+                        _cval = Double.NaN;
+                        _message = "Did not find a conversion.";
+                        return;
                 }
                 _message = "Temperature conversion ok.";
             }

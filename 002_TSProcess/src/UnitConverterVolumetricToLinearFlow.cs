@@ -34,8 +34,8 @@ namespace TSProcess
                 switch (_units)
                 {
                     case "cfs":
-                        // An area unit other than sqmi, acres or sqkm leaves _cval as NaN, yet the
-                        // message still reports ok.
+                        // An area unit other than sqmi, acres or sqkm leaves _cval as NaN, and the
+                        // message says no conversion was found.
                         switch (_daunits)
                         {
                             case "sqmi":
@@ -48,6 +48,10 @@ namespace TSProcess
                             case "sqkm":
                                 _cval = (_val * 2.44657) / _da;
                                 break;
+                            default:
+                                _cval = Double.NaN;
+                                _message = "Did not find a conversion.";
+                                return;
                         }
                         break;
                     case "cms":
@@ -64,6 +68,10 @@ namespace TSProcess
                                 // m²/km². Example: 1 cms over 86.4 sqkm gives 1.
                                 _cval = (_val * 86.4) / _da;
                                 break;
+                            default:
+                                _cval = Double.NaN;
+                                _message = "Did not find a conversion.";
+                                return;
                         }
                         break;
                     case "acre-ft/day":
@@ -80,8 +88,16 @@ namespace TSProcess
                             case "sqkm":
                                 _cval = (_val * 1.23348) / _da;
                                 break;
+                            default:
+                                _cval = Double.NaN;
+                                _message = "Did not find a conversion.";
+                                return;
                         }
                         break;
+                    default:
+                        _cval = Double.NaN;
+                        _message = "Did not find a conversion.";
+                        return;
                 }
                 // A _da of 0 does not throw. Floating-point division gives Infinity or NaN
                 // instead.

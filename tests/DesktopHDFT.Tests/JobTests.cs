@@ -244,6 +244,25 @@ namespace DesktopHDFT.Tests
             }
         }
 
+        /// <summary>Rows past the 250 shown are exported from disk: two empty fields in a row each
+        /// keep a place, and a row whose date or time can't be read is left out.</summary>
+        [Theory]
+        [InlineData("rbSeparate", "20200101\t1230\t\t\t100\n", "20200102\t1230\t3.1\t12\t200\n20200103\t\t3.1\t12\t300\n", "01/01/2020 12:30\t100", "01/02/2020 12:30\t200")]
+        [InlineData("rbDateTime", "202001011230\t1\t3.1\t12\t100\n", "2020010212\t1\t3.1\t12\t200\n202001031230\t1\t3.1\t12\t300\n", "01/01/2020 12:30\t100", "01/03/2020 12:30\t300")]
+        public void ExportOfABigFileReadsItFromDisk(string layout, string line, string tail, string last1, string last2)
+        {
+            using (Session s = new Session())
+            {
+                StringBuilder sb = new StringBuilder();
+                while (sb.Length <= 1200000) sb.Append(line);
+                s.Import(s.Write("big.txt", sb.Append(tail).ToString()));
+                s.Headers(0);
+                s.Identify(layout, 0, 1, 4, "Flow Rate", "cfs");
+                string[] lines = s.Export();
+                Assert.Equal(new[] { last1, last2 }, lines.Skip(lines.Length - 2));
+            }
+        }
+
         [Fact]
         public void UserGuideOpensInWordOrSaysWhereToFindIt()
         {
