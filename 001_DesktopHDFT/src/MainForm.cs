@@ -109,9 +109,11 @@ namespace DesktopHDFT
                     doctmp = doctmp.Replace("||", "|-999|");
                     doctmp = doctmp.Replace("\t\t", "\t-999\t");
                     // Replace does not rescan its own output, so "\t\t\t" becomes "\t-999\t\t" at
-                    // the first pass. This second pass turns it into "\t-999\t-999\t", one
-                    // placeholder for each empty field.
+                    // the first pass. These second passes turn it into "\t-999\t-999\t", one
+                    // placeholder for each empty field, and the same for commas and pipes.
                     doctmp = doctmp.Replace("\t\t", "\t-999\t");
+                    doctmp = doctmp.Replace(",,", ",-999,");
+                    doctmp = doctmp.Replace("||", "|-999|");
                     // Trim also strips a leading or trailing tab, which removes an empty last
                     // field in tab files. That is why only commas and pipes are checked at the
                     // line end below.
@@ -170,6 +172,8 @@ namespace DesktopHDFT
                             doctmp = doctmp.Replace("||", "|-999|");
                             doctmp = doctmp.Replace("\t\t", "\t-999\t");
                             doctmp = doctmp.Replace("\t\t", "\t-999\t");
+                            doctmp = doctmp.Replace(",,", ",-999,");
+                            doctmp = doctmp.Replace("||", "|-999|");
                             doctmp = doctmp.Trim();
 
                             // Check for empty value at end of line for pipes or commas
@@ -213,6 +217,8 @@ namespace DesktopHDFT
                             doctmp = doctmp.Replace("||", "|-999|");
                             doctmp = doctmp.Replace("\t\t", "\t-999\t");
                             doctmp = doctmp.Replace("\t\t", "\t-999\t");
+                            doctmp = doctmp.Replace(",,", ",-999,");
+                            doctmp = doctmp.Replace("||", "|-999|");
                             doctmp = doctmp.Trim();
 
                             // Check for empty value at end of line for pipes or commas
@@ -328,11 +334,13 @@ namespace DesktopHDFT
                     doctmp = doctmp.Replace(",,", ",-999,");
                     doctmp = doctmp.Replace("||", "|-999|");
                     doctmp = doctmp.Replace("\t\t", "\t-999\t");
-                    doctmp = doctmp.Replace("\t\t", "\t");
+                    doctmp = doctmp.Replace("\t\t", "\t-999\t");
                     doctmp = doctmp.Trim();
                     // Replace does not rescan its own output, so "|||" becomes "|-999||" at the
-                    // first pass. This second pass turns it into "|-999|-999|".
+                    // first pass. These second passes turn it into "|-999|-999|", and the same for
+                    // tabs and commas.
                     doctmp = doctmp.Replace("||", "|-999|");
+                    doctmp = doctmp.Replace(",,", ",-999,");
 
                     // Check for empty value at end of line for pipes or commas
                     if (doctmp.EndsWith(",") || doctmp.EndsWith("|")) doctmp = doctmp + "-999";
@@ -564,6 +572,10 @@ namespace DesktopHDFT
             tmp = tmp.Replace(" \t ", " -999 ");
             tmp = tmp.Replace(",,", ",-999,");
             tmp = tmp.Replace("||", "|-999|");
+            // Replace does not rescan its own output, so ",,," becomes ",-999,," at the first
+            // pass. This second pass fills the other empty field.
+            tmp = tmp.Replace(",,", ",-999,");
+            tmp = tmp.Replace("||", "|-999|");
             tmp = tmp.Replace("\t\t", "\t");
             tmp = tmp.Trim();
 
@@ -724,6 +736,8 @@ namespace DesktopHDFT
                 tmp = tmp.Replace(",\t,", ",-999,");
                 tmp = tmp.Replace("|\t|", "|-999|");
                 tmp = tmp.Replace(" \t ", " -999 ");
+                tmp = tmp.Replace(",,", ",-999,");
+                tmp = tmp.Replace("||", "|-999|");
                 tmp = tmp.Replace(",,", ",-999,");
                 tmp = tmp.Replace("||", "|-999|");
                 tmp = tmp.Replace("\t\t", "\t");

@@ -87,16 +87,16 @@ namespace TSProcess
                                 // Fills an empty field between two equal separators with the
                                 // missing marker. Replace works on non-overlapping pairs, so
                                 // "\t\t\t" becomes "\t-999\t\t", and the second pass fills the
-                                // other tab field, as the table built from the first lines does.
+                                // other field, as the table built from the first lines does.
                                 lines[0] = lines[0].ToString().Replace("\t\t", "\t-999\t").Replace("\t\t", "\t-999\t");
-                                lines[0] = lines[0].ToString().Replace("||", "|-999|");
-                                lines[0] = lines[0].ToString().Replace(",,", ",-999,");
+                                lines[0] = lines[0].ToString().Replace("||", "|-999|").Replace("||", "|-999|");
+                                lines[0] = lines[0].ToString().Replace(",,", ",-999,").Replace(",,", ",-999,");
                             }
                             else
                             {
                                 lines[0] = lines[0].ToString().Replace("\t\t", "\t-999\t").Replace("\t\t", "\t-999\t");
-                                lines[0] = lines[0].ToString().Replace("||", "|-999|");
-                                lines[0] = lines[0].ToString().Replace(",,", ",-999,");
+                                lines[0] = lines[0].ToString().Replace("||", "|-999|").Replace("||", "|-999|");
+                                lines[0] = lines[0].ToString().Replace(",,", ",-999,").Replace(",,", ",-999,");
                             }
 
                             // Set before each write. writefile clears it only when it writes the

@@ -263,6 +263,26 @@ namespace DesktopHDFT.Tests
             }
         }
 
+        /// <summary>Two empty fields in a row of a comma or pipe file each keep a place, so the
+        /// value is read from its own column, in a small file and in a big one.</summary>
+        [Theory]
+        [InlineData(",", 0)]
+        [InlineData("|", 0)]
+        [InlineData(",", 1200000)]
+        [InlineData("|", 1200000)]
+        public void ExportKeepsEachEmptyFieldOfACommaOrPipeRow(string sep, int size)
+        {
+            using (Session s = new Session())
+            {
+                StringBuilder sb = new StringBuilder("Date,Time,A,B,Flow\n20200101,1230,3.1,12,100\n".Replace(",", sep));
+                do sb.Append("20200102,1230,,,200\n".Replace(",", sep)); while (sb.Length <= size);
+                s.Import(s.Write("in.txt", sb.ToString()));
+                s.Headers(1);
+                s.Identify("rbSeparate", 0, 1, 4, "Flow Rate", "cfs");
+                Assert.Equal("01/02/2020 12:30\t200", s.Export().Last());
+            }
+        }
+
         [Fact]
         public void UserGuideOpensInWordOrSaysWhereToFindIt()
         {
