@@ -16,7 +16,7 @@ namespace DesktopHDFT
         private System.Windows.Forms.ToolStripTextBox toolStripTextBox2;
         private System.Windows.Forms.ToolStripTextBox toolStripTextBox3;
         private System.Windows.Forms.Button btnHeaders;
-        private System.Windows.Forms.Button brnExit;
+        private System.Windows.Forms.Button btnExit;
         private System.Windows.Forms.ToolStripMenuItem userGuideToolStripMenuItem;
 
         protected override void Dispose(bool disposing)
@@ -44,7 +44,7 @@ namespace DesktopHDFT
             this.userGuideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.btnIdentify = new System.Windows.Forms.Button();
             this.btnHeaders = new System.Windows.Forms.Button();
-            this.brnExit = new System.Windows.Forms.Button();
+            this.btnExit = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dgv1)).BeginInit();
             this.toolStrip1.SuspendLayout();
             this.menuStrip1.SuspendLayout();
@@ -174,22 +174,22 @@ namespace DesktopHDFT
             this.btnHeaders.UseVisualStyleBackColor = true;
             this.btnHeaders.Click += new System.EventHandler(this.btnHeaders_Click);
             // 
-            // brnExit
+            // btnExit
             // 
-            this.brnExit.Location = new System.Drawing.Point(13, 257);
-            this.brnExit.Name = "brnExit";
-            this.brnExit.Size = new System.Drawing.Size(75, 23);
-            this.brnExit.TabIndex = 10;
-            this.brnExit.Text = "Exit";
-            this.brnExit.UseVisualStyleBackColor = true;
-            this.brnExit.Click += new System.EventHandler(this.brnExit_Click);
+            this.btnExit.Location = new System.Drawing.Point(13, 257);
+            this.btnExit.Name = "btnExit";
+            this.btnExit.Size = new System.Drawing.Size(75, 23);
+            this.btnExit.TabIndex = 10;
+            this.btnExit.Text = "Exit";
+            this.btnExit.UseVisualStyleBackColor = true;
+            this.btnExit.Click += new System.EventHandler(this.btnExit_Click);
             // 
             // MainForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(803, 340);
-            this.Controls.Add(this.brnExit);
+            this.Controls.Add(this.btnExit);
             this.Controls.Add(this.btnHeaders);
             this.Controls.Add(this.btnIdentify);
             this.Controls.Add(this.toolStrip1);

@@ -1238,7 +1238,7 @@ namespace DesktopHDFT
             toolStripTextBox3.Text = "File has been exported";
         }
 
-        private void brnExit_Click(object sender, EventArgs e)
+        private void btnExit_Click(object sender, EventArgs e)
         {
             Close();
         }

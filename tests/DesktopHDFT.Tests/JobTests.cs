@@ -320,7 +320,7 @@ namespace DesktopHDFT.Tests
         public void ExitClosesTheWindow()
         {
             Session s = new Session();
-            Session.Click(s.Form, "brnExit");
+            Session.Click(s.Form, "btnExit");
             Assert.True(s.Form.IsDisposed || !s.Form.Visible);
         }
     }
