@@ -135,7 +135,7 @@ namespace DesktopHDFT
             }
             catch( Exception ex)
             {
-                MessageBox.Show("Cannot read file " + s + "\n" + ex.Message.ToString() , "Read Error", MessageBoxButtons.OK);
+                MessageBox.Show("Cannot read file " + s + "\n" + ex.Message, "Read Error", MessageBoxButtons.OK);
                 sr.Close();
                 loaded = false;
             }
@@ -489,8 +489,8 @@ namespace DesktopHDFT
             }
             catch (Exception ex)
             {
-                Console.Write( "Create datatable in headers code failed: " + ex.Message.ToString() );
-                MessageBox.Show("Cannot load file into table - all header lines and blank lines removed?" + ex.Message.ToString(), "File has variable number of columns." , MessageBoxButtons.OK);
+                Console.Write( "Create datatable in headers code failed: " + ex.Message );
+                MessageBox.Show("Cannot load file into table - all header lines and blank lines removed?" + ex.Message, "File has variable number of columns." , MessageBoxButtons.OK);
                 // Returning before the button changes keeps Headers enabled, so the user can
                 // remove lines again and retry.
                 return;
@@ -1085,7 +1085,7 @@ namespace DesktopHDFT
                             // values than dtNew has columns. Shorter rows leave the remaining
                             // cells empty. The throw reaches the catch in btnHeaders_Click, which
                             // reports a variable number of columns.
-                            dtNew.Rows.Add((object[])colspos);
+                            dtNew.Rows.Add(colspos);
                         }
                     }
                }
@@ -1245,7 +1245,7 @@ namespace DesktopHDFT
 
         private void userGuideToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string rpt = System.Windows.Forms.Application.StartupPath.ToString();
+            string rpt = System.Windows.Forms.Application.StartupPath;
 
             CSHelp cshelp = new CSHelp(rpt,sender);
 

@@ -52,8 +52,8 @@ namespace DesktopHDFT
 
         private void frmConvert_Load(object sender, EventArgs e)
         {
-            lblVarType.Text = _varinfo[0].ToString();
-            lblVarUnits.Text = _varinfo[1].ToString();
+            lblVarType.Text = _varinfo[0];
+            lblVarUnits.Text = _varinfo[1];
             gbDAConversion.Enabled = false;
             gbVflow2CFlow.Enabled = false;
             // The type must match one of these labels exactly. Only "Flow Rate" enables the

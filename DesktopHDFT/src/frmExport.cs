@@ -127,7 +127,7 @@ namespace DesktopHDFT
 					{
 						// The first unreadable date closes the form, and rows already converted
 						// are never shown.
-						MessageBox.Show("Cannot convert to date " + checkDate.ToString(),
+						MessageBox.Show("Cannot convert to date " + checkDate,
 							"Date/Time Conversion Error", MessageBoxButtons.OK);
 						this.Close();
 						return;
@@ -182,7 +182,7 @@ namespace DesktopHDFT
 				index = 3;
 			}
 
-			string colname = this._dt.Columns[index].ColumnName.ToString();
+			string colname = this._dt.Columns[index].ColumnName;
 
 			DataColumn dc;
 			DataTable dtcopy = new DataTable();

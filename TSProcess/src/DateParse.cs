@@ -99,7 +99,7 @@ namespace TSProcess
                     {
                         date = podate;
                         // Overwrites any format stored from an earlier call.
-                        _procInfo.DateFormat = fmt.ToString();
+                        _procInfo.DateFormat = fmt;
                         return true;
                     }
                 }
@@ -111,7 +111,7 @@ namespace TSProcess
                     if (DateTime.TryParseExact(_sdate, dtfmt, null, DateTimeStyles.None, out podate))
                     {
                         date = podate;
-                        _procInfo.DateFormat = dtfmt.ToString();
+                        _procInfo.DateFormat = dtfmt;
                         return true;
                     }
                 }
@@ -121,7 +121,7 @@ namespace TSProcess
                     if (DateTime.TryParseExact(_sdate, fmt, null, DateTimeStyles.None, out podate))
                     {
                         date = podate;
-                        _procInfo.DateFormat = fmt.ToString();
+                        _procInfo.DateFormat = fmt;
                         return true;
                     }
                 }

@@ -80,23 +80,23 @@ namespace TSProcess
                         {
                             // A leading separator means the first field is empty, so "-999" is
                             // prefixed to mark it as missing.
-                            if (lines[0].ToString().StartsWith("\t") || lines[0].ToString().StartsWith("|")
-                                 || lines[0].ToString().StartsWith(","))
+                            if (lines[0].StartsWith("\t") || lines[0].StartsWith("|")
+                                 || lines[0].StartsWith(","))
                             {
-                                lines[0] = "-999" + lines[0].ToString();
+                                lines[0] = "-999" + lines[0];
                                 // Fills an empty field between two equal separators with the
                                 // missing marker. Replace works on non-overlapping pairs, so
                                 // "\t\t\t" becomes "\t-999\t\t", and the second pass fills the
                                 // other field, as the table built from the first lines does.
-                                lines[0] = lines[0].ToString().Replace("\t\t", "\t-999\t").Replace("\t\t", "\t-999\t");
-                                lines[0] = lines[0].ToString().Replace("||", "|-999|").Replace("||", "|-999|");
-                                lines[0] = lines[0].ToString().Replace(",,", ",-999,").Replace(",,", ",-999,");
+                                lines[0] = lines[0].Replace("\t\t", "\t-999\t").Replace("\t\t", "\t-999\t");
+                                lines[0] = lines[0].Replace("||", "|-999|").Replace("||", "|-999|");
+                                lines[0] = lines[0].Replace(",,", ",-999,").Replace(",,", ",-999,");
                             }
                             else
                             {
-                                lines[0] = lines[0].ToString().Replace("\t\t", "\t-999\t").Replace("\t\t", "\t-999\t");
-                                lines[0] = lines[0].ToString().Replace("||", "|-999|").Replace("||", "|-999|");
-                                lines[0] = lines[0].ToString().Replace(",,", ",-999,").Replace(",,", ",-999,");
+                                lines[0] = lines[0].Replace("\t\t", "\t-999\t").Replace("\t\t", "\t-999\t");
+                                lines[0] = lines[0].Replace("||", "|-999|").Replace("||", "|-999|");
+                                lines[0] = lines[0].Replace(",,", ",-999,").Replace(",,", ",-999,");
                             }
 
                             // Set before each write. writefile clears it only when it writes the
@@ -131,7 +131,7 @@ namespace TSProcess
 
                         if (spaceonly == 1)
                         {
-                            lines[0] = lines[0].ToString().Replace(" \t", " -999 ");
+                            lines[0] = lines[0].Replace(" \t", " -999 ");
                         }
 
                         leaveOut = true;
@@ -153,7 +153,7 @@ namespace TSProcess
                 // is the zero-based index of the row that failed.
                 _status = _status +
                     "\nExport of file " + infile +
-                    "\nFailed during processing; error: " + ex.Message.ToString() + "\nLines processed: " + linecount.ToString();
+                    "\nFailed during processing; error: " + ex.Message + "\nLines processed: " + linecount.ToString();
                 if (tr != null) tr.Close();
                 tw.Flush();
                 tw.Close();
@@ -357,10 +357,10 @@ namespace TSProcess
                         // value.
                         if (notime)
                         {
-                            ltimes = cols[indexs[1]].ToString();
+                            ltimes = cols[indexs[1]];
 
                             //for date format
-                            ldates = cols[indexs[0]].ToString();
+                            ldates = cols[indexs[0]];
 
                             if (isdateTime)
                             {
@@ -414,9 +414,9 @@ namespace TSProcess
                         }
                         else
                         {
-                            ltimes = cols[indexs[2]].ToString();
-                            ldates = cols[indexs[0]].ToString();
-                            dateTime = cols[indexs[1]].ToString();
+                            ltimes = cols[indexs[2]];
+                            ldates = cols[indexs[0]];
+                            dateTime = cols[indexs[1]];
 
                             // Date and time are joined with one space before parsing, so
                             // DateFormat must describe the combined text. Two missing parts, or a
@@ -575,7 +575,7 @@ namespace TSProcess
                 // its own summary to it. The caller then sees both the failing row and the line
                 // count. Any failure in a row, such as a bad number, a missing column index or a
                 // converter exception, ends the whole run, not just that row.
-                _status = "Processing/write error at line: " + lines[0].ToString() + " " + lx.Message.ToString();
+                _status = "Processing/write error at line: " + lines[0] + " " + lx.Message;
                 throw new ApplicationException();
             }
             #endregion

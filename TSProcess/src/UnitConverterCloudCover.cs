@@ -46,7 +46,7 @@ namespace TSProcess
             }
             catch (Exception ex)
             {
-                _message = "Cloud Cover conversion failed: " + ex.Message.ToString();
+                _message = "Cloud Cover conversion failed: " + ex.Message;
                 _cval = Double.NaN;
             }
         }

@@ -63,7 +63,7 @@ namespace TSProcess
             }
             catch (Exception ex)
             {
-                _message = "Concentration conversion failed: " + ex.Message.ToString();
+                _message = "Concentration conversion failed: " + ex.Message;
                 _cval = Double.NaN;
             }
         }

@@ -100,7 +100,7 @@ namespace TSProcess
             }
             catch (Exception ex)
             {
-                _message = "Daily Cumulative Flow conversion failed: " + ex.Message.ToString();
+                _message = "Daily Cumulative Flow conversion failed: " + ex.Message;
                 _cval = Double.NaN;
             }
         }

@@ -138,7 +138,7 @@ namespace TSProcess
             }
             catch (Exception ex)
             {
-                _message = ex.Message.ToString();
+                _message = ex.Message;
                 _cval = Double.NaN;
             }
         }

@@ -65,7 +65,7 @@ namespace TSProcess
             }
             catch (Exception ex)
             {
-                _message = "Precipitation conversion failed: " + ex.Message.ToString();
+                _message = "Precipitation conversion failed: " + ex.Message;
                 _cval = Double.NaN;
             }
         }

@@ -97,7 +97,7 @@ namespace TSProcess
             }
             catch (Exception ex)
             {
-                _message = "Solar Radiation conversion failed: " + ex.Message.ToString();
+                _message = "Solar Radiation conversion failed: " + ex.Message;
                 _cval = Double.NaN;
             }
         }

@@ -69,7 +69,7 @@ namespace TSProcess
             }
             catch (Exception ex)
             {
-                _message = "Temperature conversion failed: " + ex.Message.ToString();
+                _message = "Temperature conversion failed: " + ex.Message;
                 _cval = Double.NaN;
             }
         }

@@ -105,7 +105,7 @@ namespace TSProcess
             }
             catch (Exception ex)
             {
-                _message = "FlowRate conversion failed: " + ex.Message.ToString();
+                _message = "FlowRate conversion failed: " + ex.Message;
                 _cval = Double.NaN;
             }
         }

@@ -64,7 +64,7 @@ namespace TSProcess
             }
             catch (Exception ex)
             {
-                _message = "Wind Speed conversion failed: " + ex.Message.ToString();
+                _message = "Wind Speed conversion failed: " + ex.Message;
                 _cval = Double.NaN;
             }
         }
