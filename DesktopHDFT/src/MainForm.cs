@@ -182,8 +182,7 @@ namespace DesktopHDFT
                             doc = doc + doctmp + "\n";
                         }
                         // Get Size in KB
-                        double numtmp = (Convert.ToDouble(size / 1024)); 
-                        string num = numtmp.ToString("#,#,") + "MB";
+                        string num = (Convert.ToDouble(size / 1024)).ToString("#,#,") + "MB";
                         toolStripTextBox3.Text = "File size: " + num;
                         sr.Close();
                         loaded = true;
@@ -807,22 +806,20 @@ namespace DesktopHDFT
                                     lstr = lstr.Replace("\t", "-999 ");
 
                                 // Make piece'o'shite
-                                string griff;
                                 // When the pieces already meet at a space, the delimiter at icol
                                 // is dropped and i is not advanced. Otherwise the delimiter is put
                                 // back and the next offset is tried.
                                 if (lstr.EndsWith(" ") || rstr.StartsWith(" "))
                                 {
-                                    griff = lstr + rstr;
+                                    tmp = lstr + rstr;
                                 }
                                 else
                                 {
-                                    griff = (emptytab == 1) ? lstr + "\t" + rstr : griff = lstr + " " + rstr;
-                                    if( emptyc==1) griff = lstr + "," + rstr;
-                                    if( emptype ==1) griff = lstr + "|" + rstr;
+                                    tmp = (emptytab == 1) ? lstr + "\t" + rstr : lstr + " " + rstr;
+                                    if( emptyc==1) tmp = lstr + "," + rstr;
+                                    if( emptype ==1) tmp = lstr + "|" + rstr;
                                     i = i + 1;
                                 }
-                                tmp = griff;
 
                                 // 3.  Split on this column's values
                                 origcolpos = rg.Split(tmp);
@@ -987,19 +984,17 @@ namespace DesktopHDFT
                                             lstr = lstr.Replace("\t", "-999 ");
 
                                         // Make piece'o'shite
-                                        string griff;
                                         if (lstr.EndsWith(" ") || rstr.StartsWith(" "))
                                         {
-                                            griff = lstr + rstr;
+                                            tmp = lstr + rstr;
                                         }
                                         else
                                         {
-                                            griff = (emptytab == 1) ? lstr + "\t" + rstr : griff = lstr + " " + rstr;
-                                            if (emptyc == 1) griff = lstr + "," + rstr;
-                                            if (emptype == 1) griff = lstr + "|" + rstr;
+                                            tmp = (emptytab == 1) ? lstr + "\t" + rstr : lstr + " " + rstr;
+                                            if (emptyc == 1) tmp = lstr + "," + rstr;
+                                            if (emptype == 1) tmp = lstr + "|" + rstr;
                                             i = i + 1;
                                         }
-                                        tmp = griff;
 
                                         // 3.  Split on this column's values
                                         origcolpos = rg.Split(tmp);
@@ -1245,9 +1240,7 @@ namespace DesktopHDFT
 
         private void userGuideToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string rpt = System.Windows.Forms.Application.StartupPath;
-
-            CSHelp cshelp = new CSHelp(rpt,sender);
+            CSHelp cshelp = new CSHelp(System.Windows.Forms.Application.StartupPath, sender);
 
             if (!cshelp.Status)
             {

@@ -109,7 +109,6 @@ namespace DesktopHDFT
 
             if (_inDT.Columns.Count == 3)
             {
-                vals = new object[3];
                 newrowvals = new object[4];
                 for (int i = 0; i < _inDT.Rows.Count; i++)
                 {
@@ -132,7 +131,6 @@ namespace DesktopHDFT
             }
             else
             {
-                vals = new object[2];
                 newrowvals = new object[3];
                 for (int i = 0; i < _inDT.Rows.Count; i++)
                 {

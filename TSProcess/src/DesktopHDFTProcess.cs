@@ -37,16 +37,12 @@ namespace TSProcess
         #region Constructors
         public DesktopHDFTProcess()
         {
-            bool processing = false;
-
-            _fileInfo = ProcessFileInfo.getProcessInfo(processing);
+            _fileInfo = ProcessFileInfo.getProcessInfo(false);
 
             _status = string.Empty;
             List<long> removedlines = new List<long>();
 
-            string infile = string.Empty;
-
-            infile = _fileInfo.FileIn;
+            string infile = _fileInfo.FileIn;
             int firstline = _fileInfo.FirstLine;
             string outfile = _fileInfo.FileOut;
 
