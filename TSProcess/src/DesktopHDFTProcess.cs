@@ -111,10 +111,10 @@ namespace TSProcess
                 }
                 else
                 {
-                    for (int filecountdown = 0; filecountdown < _fileInfo.Doc.Length; filecountdown++)
+                    for (int docline = 0; docline < _fileInfo.Doc.Length; docline++)
                     {
                         linecount++;
-                        lines[0] = _fileInfo.Doc[filecountdown];
+                        lines[0] = _fileInfo.Doc[docline];
 
                         int spaceonly = 0;
                         // Spaces are treated as the delimiter only when the row contains no pipe,
@@ -175,14 +175,14 @@ namespace TSProcess
         {
             int curr;
             int next;
-            int loopcount = 0;
+            int numToRemove = 0;
             for (int k = 0; k < columns.Length - 1; k++)
             {
                 curr = k;
                 next = curr + 1;
                 if (columns[curr].Equals(columns[next]) && columns[next].Equals(s))
                 {
-                    loopcount++;
+                    numToRemove++;
                 }
             }
 
@@ -191,7 +191,7 @@ namespace TSProcess
             int cnt = 0;
             // Each adjacent pair where both entries equal s drops exactly one slot. A run of three
             // such entries therefore drops two slots.
-            string[] newline = new string[columns.Length - loopcount];
+            string[] newline = new string[columns.Length - numToRemove];
 
             for (; curr < columns.Length - 1; curr++)
             {
@@ -266,9 +266,9 @@ namespace TSProcess
 
             string[] cols = null;
             string ldates = string.Empty;
-            string ltimes = string.Empty;
-            string dateTime = string.Empty;
-            double flowrate = double.NaN;
+            string lvalue = string.Empty;
+            string ltime = string.Empty;
+            double inval = double.NaN;
             double processedvalue = double.NaN;
 
             string strprocessedvalue = string.Empty;
@@ -281,7 +281,7 @@ namespace TSProcess
             string dateform = _fileInfo.DateFormat;
             bool isdateTime = _fileInfo.IsDateTime;
 
-            DateTime test = new DateTime();
+            DateTime parsed = new DateTime();
             #endregion
 
             #region WRITING_PROCESS
@@ -353,7 +353,7 @@ namespace TSProcess
                         // value.
                         if (notime)
                         {
-                            ltimes = cols[indexs[1]];
+                            lvalue = cols[indexs[1]];
 
                             //for date format
                             ldates = cols[indexs[0]];
@@ -370,7 +370,7 @@ namespace TSProcess
                                     {
                                         // A date that can't be read is kept as the missing marker.
                                         ldates = DateTime.TryParseExact(ldates, _fileInfo.DateFormat, null,
-                                            DateTimeStyles.None, out test) ? test.ToString(outdateformat) : "-999";
+                                            DateTimeStyles.None, out parsed) ? parsed.ToString(outdateformat) : "-999";
                                     }
                                 }
                                 else
@@ -379,7 +379,7 @@ namespace TSProcess
                                         || ldates.Equals("-999 -999")) { ldates = "-999"; }
                                     else
                                     {
-                                        ldates = DateTime.TryParse(ldates, out test) ? test.ToString(outdateformat) : "-999";
+                                        ldates = DateTime.TryParse(ldates, out parsed) ? parsed.ToString(outdateformat) : "-999";
                                     }
                                 }
                             }
@@ -394,7 +394,7 @@ namespace TSProcess
                                         // When IsDateTime is false, only the date part is written,
                                         // in MM/dd/yyyy.
                                         ldates = DateTime.TryParseExact(ldates, _fileInfo.DateFormat, null,
-                                            DateTimeStyles.None, out test) ? test.ToString(outdatenotimeformat) : "-999";
+                                            DateTimeStyles.None, out parsed) ? parsed.ToString(outdatenotimeformat) : "-999";
                                     }
                                 }
                                 else
@@ -403,28 +403,28 @@ namespace TSProcess
                                         ldates.Equals("-999 -999")) { ldates = "-999"; }
                                     else
                                     {
-                                        ldates = DateTime.TryParse(ldates, out test) ? test.ToString(outdatenotimeformat) : "-999";
+                                        ldates = DateTime.TryParse(ldates, out parsed) ? parsed.ToString(outdatenotimeformat) : "-999";
                                     }
                                 }
                             }
                         }
                         else
                         {
-                            ltimes = cols[indexs[2]];
+                            lvalue = cols[indexs[2]];
                             ldates = cols[indexs[0]];
-                            dateTime = cols[indexs[1]];
+                            ltime = cols[indexs[1]];
 
                             // Date and time are joined with one space before parsing, so
                             // DateFormat must describe the combined text. Two missing parts, or a
                             // text that can't be read, give "-999 -999".
-                            ldates = ldates + " " + dateTime;
+                            ldates = ldates + " " + ltime;
 
                             if (dateform != "none" && dateform != "")
                             {
                                 if (ldates.Equals("") || ldates.Equals("-999") || ldates.Equals("-999 -999")) { ldates = "-999 -999"; }
                                 else
                                 {
-                                    ldates = DateTime.TryParseExact(ldates, _fileInfo.DateFormat, null, DateTimeStyles.None, out test) ? test.ToString(outdateformat) : "-999 -999";
+                                    ldates = DateTime.TryParseExact(ldates, _fileInfo.DateFormat, null, DateTimeStyles.None, out parsed) ? parsed.ToString(outdateformat) : "-999 -999";
                                 }
                             }
                             else
@@ -432,19 +432,19 @@ namespace TSProcess
                                 if (ldates.Equals("") || ldates.Equals("-999") || ldates.Equals("-999 -999")) { ldates = "-999 -999"; }
                                 else
                                 {
-                                    ldates = DateTime.TryParse(ldates, out test) ? test.ToString(outdateformat) : "-999 -999";
+                                    ldates = DateTime.TryParse(ldates, out parsed) ? parsed.ToString(outdateformat) : "-999 -999";
                                 }
                             }
                         }
 
-                        if (ltimes.Equals("")) { ltimes = "-999"; }
-                        flowrate = Convert.ToDouble(ltimes);
+                        if (lvalue.Equals("")) { lvalue = "-999"; }
+                        inval = Convert.ToDouble(lvalue);
 
                         processedvalue = double.NaN;
 
                         // The missing value -999 bypasses unit conversion so the marker is written
                         // unchanged.
-                        if (flowrate == -999)
+                        if (inval == -999)
                         {
                             processedvalue = -999;
                         }
@@ -461,7 +461,7 @@ namespace TSProcess
                                     if (_fileInfo.PerformCumulativeFlowConversion)
                                     {
                                         UnitConverterDailyCumulativeFlow daCumFlow;
-                                        daCumFlow = new UnitConverterDailyCumulativeFlow(vartype[1], unittoken, flowrate);
+                                        daCumFlow = new UnitConverterDailyCumulativeFlow(vartype[1], unittoken, inval);
                                         processedvalue = daCumFlow.ConvertedValue;
                                     }
 
@@ -471,69 +471,69 @@ namespace TSProcess
                                         // The volumetric converter gets an empty target unit and
                                         // uses the drainage area and its units.
                                         volumetric = new UnitConverterVolumetricToLinearFlow(vartype[1],
-                                              string.Empty, flowrate, _fileInfo.DrainageArea,
+                                              string.Empty, inval, _fileInfo.DrainageArea,
                                                         _fileInfo.DrainageAreaUnits);
                                         processedvalue = volumetric.ConvertedValue;
                                     }
                                     else
                                     {
                                         UnitConverterFlowRate flow;
-                                        flow = new UnitConverterFlowRate(vartype[1], unittoken, flowrate);
+                                        flow = new UnitConverterFlowRate(vartype[1], unittoken, inval);
                                         processedvalue = flow.ConvertedValue;
                                     }
                                     break;
 
                                 case "Concentration":
                                     UnitConverterConcentration concentration;
-                                    concentration = new UnitConverterConcentration(vartype[1], unittoken, flowrate);
+                                    concentration = new UnitConverterConcentration(vartype[1], unittoken, inval);
                                     processedvalue = concentration.ConvertedValue;
                                     break;
 
                                 case "Load":
                                     UnitConverterLoad load;
-                                    load = new UnitConverterLoad(vartype[1], unittoken, flowrate);
+                                    load = new UnitConverterLoad(vartype[1], unittoken, inval);
                                     processedvalue = load.ConvertedValue;
                                     break;
 
                                 case "Precipitation":
                                     UnitConverterPrecipitation precipitation;
-                                    precipitation = new UnitConverterPrecipitation(vartype[1], unittoken, flowrate);
+                                    precipitation = new UnitConverterPrecipitation(vartype[1], unittoken, inval);
                                     processedvalue = precipitation.ConvertedValue;
                                     break;
 
                                 case "Temperature":
                                     UnitConverterTemperature temperature;
-                                    temperature = new UnitConverterTemperature(vartype[1], unittoken, flowrate);
+                                    temperature = new UnitConverterTemperature(vartype[1], unittoken, inval);
                                     processedvalue = temperature.ConvertedValue;
                                     break;
 
                                 case "Solar Radiation":
                                     UnitConverterSolarRadiation solarRadiation;
-                                    solarRadiation = new UnitConverterSolarRadiation(vartype[1], unittoken, flowrate);
+                                    solarRadiation = new UnitConverterSolarRadiation(vartype[1], unittoken, inval);
                                     processedvalue = solarRadiation.ConvertedValue;
                                     break;
 
                                 case "Cloud Cover":
                                     UnitConverterCloudCover cloudcover;
-                                    cloudcover = new UnitConverterCloudCover(vartype[1], unittoken, flowrate);
+                                    cloudcover = new UnitConverterCloudCover(vartype[1], unittoken, inval);
                                     processedvalue = cloudcover.ConvertedValue;
                                     break;
 
                                 case "Dew Point":
                                     UnitConverterDewPoint dewPoint;
-                                    dewPoint = new UnitConverterDewPoint(vartype[1], unittoken, flowrate);
+                                    dewPoint = new UnitConverterDewPoint(vartype[1], unittoken, inval);
                                     processedvalue = dewPoint.ConvertedValue;
                                     break;
 
                                 case "Wind Speed":
                                     UnitConverterWindSpeed windSpeed;
-                                    windSpeed = new UnitConverterWindSpeed(vartype[1], unittoken, flowrate);
+                                    windSpeed = new UnitConverterWindSpeed(vartype[1], unittoken, inval);
                                     processedvalue = windSpeed.ConvertedValue;
                                     break;
 
                                 case "Soil Moisture":
                                     UnitConverterSoilMoisture soilMoisture;
-                                    soilMoisture = new UnitConverterSoilMoisture(vartype[1], unittoken, flowrate);
+                                    soilMoisture = new UnitConverterSoilMoisture(vartype[1], unittoken, inval);
                                     processedvalue = soilMoisture.ConvertedValue;
                                     break;
 
@@ -541,7 +541,7 @@ namespace TSProcess
                         }
                         else
                         {
-                            processedvalue = flowrate;
+                            processedvalue = inval;
 
                         }
 
