@@ -596,39 +596,39 @@ namespace DesktopHDFT
             // later line that splits to a different count goes through the repair below.
             int baseColsCnt = colspos.Length;
 
-            // laCols collects character offsets in Doc[0], starting with 0. arrCols is later used
+            // colOffsets collects character offsets in Doc[0], starting with 0. arrCols is later used
             // as candidate delimiter positions in every other line.
-            List<int> laCols = new List<int>(); // array list
-            List<int> yaColumns = new List<int>(); // array list
-            int emptysp = 0;
-            int emptytab = 0;
-            int emptyc = 0;
-            int emptype = 0;
+            List<int> colOffsets = new List<int>(); // array list
+            List<int> repairedLines = new List<int>(); // array list
+            int spacesep = 0;
+            int tabsep = 0;
+            int commasep = 0;
+            int pipesep = 0;
 
             // Only one delimiter flag is set. A pipe wins over a tab, a tab over a comma, and a
             // comma over a space, whichever appears anywhere in the first line.
             if ( _fileinfo.Doc[0].IndexOf('|') > -1)
             {
-              emptype = 1;
+              pipesep = 1;
             }
             else if ( _fileinfo.Doc[0].IndexOf('\t') > -1 )
             {
-              emptytab = 1;
+              tabsep = 1;
             }
             else if ( _fileinfo.Doc[0].IndexOf(',') > -1 )
             {
-              emptyc = 1;
+              commasep = 1;
             }
             else if ( _fileinfo.Doc[0].IndexOf(' ') > -1 )
             {
-              emptysp = 1;
+              spacesep = 1;
             }
 
             spacetabloc = _fileinfo.Doc[0].IndexOf("\t ");
 
             while (spacetabloc > -1)
             {
-                if (emptysp == 1) lastcol = true;
+                if (spacesep == 1) lastcol = true;
                 _fileinfo.Doc[0] = _fileinfo.Doc[0].Replace("\t ", "\t");
                 spacetabloc = _fileinfo.Doc[0].IndexOf("\t ");
             }
@@ -645,7 +645,7 @@ namespace DesktopHDFT
 
             while (spacetabloc > -1)
             {
-                if (emptysp == 1) lastcol = true;
+                if (spacesep == 1) lastcol = true;
                 _fileinfo.Doc[0] = _fileinfo.Doc[0].Replace(" \t", " ");
                 spacetabloc = _fileinfo.Doc[0].IndexOf(" \t");
             }
@@ -654,21 +654,21 @@ namespace DesktopHDFT
             // Find out where white spaces are in this line
             int i = 0;
             int colslen = _fileinfo.Doc[0].Trim().Length;
-            laCols.Add(0);
+            colOffsets.Add(0);
             // The loop ends at once when no delimiter was found in Doc[0], so a single-column file
-            // keeps only offset 0. For a comma line "1,2,3", laCols becomes [0,1,3,4]. Once no
+            // keeps only offset 0. For a comma line "1,2,3", colOffsets becomes [0,1,3,4]. Once no
             // comma remains, c is -1 and each remaining index up to the line length is added, one
             // per pass.
-            while ( i < colslen && !( emptysp == 0 && emptytab == 0 && emptyc == 0 && emptype == 0 ) )
+            while ( i < colslen && !( spacesep == 0 && tabsep == 0 && commasep == 0 && pipesep == 0 ) )
             {
                 int c = 0;
 
-                if( emptysp == 1 ) c = _fileinfo.Doc[0].IndexOf(' ', i);
-                if (emptysp == 1 && c == -1) c = _fileinfo.Doc[0].IndexOf('\t', i);
+                if( spacesep == 1 ) c = _fileinfo.Doc[0].IndexOf(' ', i);
+                if (spacesep == 1 && c == -1) c = _fileinfo.Doc[0].IndexOf('\t', i);
 
-                if( emptytab == 1) c = _fileinfo.Doc[0].IndexOf('\t', i);
-                if( emptyc == 1 ) c = _fileinfo.Doc[0].IndexOf(',', i);
-                if( emptype == 1 ) c = _fileinfo.Doc[0].IndexOf('|', i);
+                if( tabsep == 1) c = _fileinfo.Doc[0].IndexOf('\t', i);
+                if( commasep == 1 ) c = _fileinfo.Doc[0].IndexOf(',', i);
+                if( pipesep == 1 ) c = _fileinfo.Doc[0].IndexOf('|', i);
 
                 if (c > -1)
                 {
@@ -676,16 +676,16 @@ namespace DesktopHDFT
                 }
                 // For space-delimited lines, a run of spaces is skipped. The recorded offset is
                 // then the first character after the run, not the space itself.
-                while (emptysp == 1 && _fileinfo.Doc[0].IndexOf(' ', i, 1) > -1)
+                while (spacesep == 1 && _fileinfo.Doc[0].IndexOf(' ', i, 1) > -1)
                 {
                     i++;
                 }
-                laCols.Add(i);
+                colOffsets.Add(i);
                 i++;
 
             }
 
-            int[] arrCols = laCols.ToArray();
+            int[] arrCols = colOffsets.ToArray();
 
             for (int lc = 0; lc < _fileinfo.Doc.Length; lc++)
             {
@@ -711,7 +711,7 @@ namespace DesktopHDFT
                 tabspace = tmp.IndexOf("\t ");
                 while (tabspace > -1)
                 {
-                    if (emptysp == 1) lastcol = true;
+                    if (spacesep == 1) lastcol = true;
                     tmp = tmp.Replace("\t ", "\t");
                     tabspace = tmp.IndexOf("\t ");
                 }
@@ -758,7 +758,7 @@ namespace DesktopHDFT
 
                     while (spacetabloc > -1)
                     {
-                        if (emptysp == 1) lastcol = true;
+                        if (spacesep == 1) lastcol = true;
                         _fileinfo.Doc[lc] = _fileinfo.Doc[lc].Replace("\t ", "\t");
                         spacetabloc = _fileinfo.Doc[lc].IndexOf("\t ");
                     }
@@ -767,7 +767,7 @@ namespace DesktopHDFT
 
                     while (spacetabloc > -1)
                     {
-                        if (emptysp == 1) lastcol = true;
+                        if (spacesep == 1) lastcol = true;
                         _fileinfo.Doc[lc] = _fileinfo.Doc[lc].Replace(" \t", " -999 ");
                         spacetabloc = _fileinfo.Doc[lc].IndexOf(" \t");
                     }
@@ -790,10 +790,10 @@ namespace DesktopHDFT
                             icol = arrCols[i];
                             // If icol lies past the end of the trimmed line, Substring throws and
                             // the whole table build fails into the caller's catch.
-                            if (emptysp == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals(" ") ||
-                                emptytab == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals("\t") ||
-                                emptyc == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals(",") ||
-                                emptype == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals("|"))
+                            if (spacesep == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals(" ") ||
+                                tabsep == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals("\t") ||
+                                commasep == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals(",") ||
+                                pipesep == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals("|"))
                             {
                                 i = i + 1;
                             }
@@ -815,9 +815,9 @@ namespace DesktopHDFT
                                 }
                                 else
                                 {
-                                    tmp = (emptytab == 1) ? lstr + "\t" + rstr : lstr + " " + rstr;
-                                    if( emptyc==1) tmp = lstr + "," + rstr;
-                                    if( emptype ==1) tmp = lstr + "|" + rstr;
+                                    tmp = (tabsep == 1) ? lstr + "\t" + rstr : lstr + " " + rstr;
+                                    if( commasep==1) tmp = lstr + "," + rstr;
+                                    if( pipesep ==1) tmp = lstr + "|" + rstr;
                                     i = i + 1;
                                 }
 
@@ -855,7 +855,7 @@ namespace DesktopHDFT
 
                         while (spacetabloc > -1)
                         {
-                            if (emptysp == 1) lastcol = true;
+                            if (spacesep == 1) lastcol = true;
                             tmp = tmp.Replace("\t ", "\t");
                             spacetabloc = tmp.IndexOf("\t ");
                         }
@@ -870,12 +870,12 @@ namespace DesktopHDFT
 
                         while (spacetabloc > -1)
                         {
-                            if (emptysp == 1) lastcol = true;
+                            if (spacesep == 1) lastcol = true;
                             tmp = tmp.Replace(" \t", " ");
                             spacetabloc = tmp.IndexOf(" \t");
                         }
                         // Save this line number for later
-                        yaColumns.Add(lc);
+                        repairedLines.Add(lc);
                     }
                     if (EmptyValues)
                     {
@@ -968,10 +968,10 @@ namespace DesktopHDFT
                                 while (i < mlen)
                                 {
                                 icol = arrCols[i];
-                                if (emptysp == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals(" ") ||
-                                    emptytab == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals("\t") ||
-                                    emptyc == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals(",") ||
-                                    emptype == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals("|"))
+                                if (spacesep == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals(" ") ||
+                                    tabsep == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals("\t") ||
+                                    commasep == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals(",") ||
+                                    pipesep == 1 && !_fileinfo.Doc[lc].Trim().Substring(icol, 1).Equals("|"))
                                     {
                                         i = i + 1;
                                     }
@@ -990,9 +990,9 @@ namespace DesktopHDFT
                                         }
                                         else
                                         {
-                                            tmp = (emptytab == 1) ? lstr + "\t" + rstr : lstr + " " + rstr;
-                                            if (emptyc == 1) tmp = lstr + "," + rstr;
-                                            if (emptype == 1) tmp = lstr + "|" + rstr;
+                                            tmp = (tabsep == 1) ? lstr + "\t" + rstr : lstr + " " + rstr;
+                                            if (commasep == 1) tmp = lstr + "," + rstr;
+                                            if (pipesep == 1) tmp = lstr + "|" + rstr;
                                             i = i + 1;
                                         }
 
@@ -1017,7 +1017,7 @@ namespace DesktopHDFT
                                 }
 
                     
-                                yaColumns.Add(lc);
+                                repairedLines.Add(lc);
                             }
                             if (EmptyValues)
                             {
