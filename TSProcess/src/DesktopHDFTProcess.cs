@@ -23,12 +23,12 @@ namespace TSProcess
         private const string outdatenotimeformat = "MM/dd/yyyy";
         #endregion
 
-        #region Test_Fields
+        #region Status_Fields
         private string _status = String.Empty;
         bool leaveOut = true;
         #endregion
 
-        #region DataTypeDefinition_FileNameProperty_BaseClass
+        #region Settings
         ProcessFileInfo _fileInfo = null;
         #endregion
 
