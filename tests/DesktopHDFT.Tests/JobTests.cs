@@ -12,9 +12,9 @@ namespace DesktopHDFT.Tests
     {
         private const string SeparateFile = "Station 01234 daily flow\nDate,Time,Flow\n20200101,1230,100\n20200102,1230,-999\n20200103,1230,200\n";
 
-        private static Session Identified()
+        private static User Identified()
         {
-            Session s = new Session();
+            User s = new User();
             s.Import(s.Write("in.txt", SeparateFile));
             s.Headers(2);
             s.Identify("rbSeparate", 0, 1, 2, "Flow Rate", "cfs");
@@ -23,14 +23,14 @@ namespace DesktopHDFT.Tests
 
         private static void ChooseUnits(frmConvert f, string units)
         {
-            Session.Get<ComboBox>(f, "cboUnits").SelectedItem = units;
+            User.Get<ComboBox>(f, "cboUnits").SelectedItem = units;
         }
 
         [Fact]
         public void StartShowsTheMainWindow()
         {
             string title = null;
-            Session.When<MainForm>(f => { title = f.Text; f.Close(); });
+            User.When<MainForm>(f => { title = f.Text; f.Close(); });
             typeof(MainForm).Assembly.EntryPoint.Invoke(null, null);
             Assert.Equal("Desktop HDFT", title);
         }
@@ -38,7 +38,7 @@ namespace DesktopHDFT.Tests
         [Fact]
         public void ImportShowsEachLineInTheGrid()
         {
-            using (Session s = new Session())
+            using (User s = new User())
             {
                 s.Import(s.Write("in.txt", SeparateFile));
                 Assert.Equal("File has 5 lines", s.Status(2));
@@ -52,7 +52,7 @@ namespace DesktopHDFT.Tests
         [Fact]
         public void ImportOfABigFileLoadsItsFirst250Lines()
         {
-            using (Session s = new Session())
+            using (User s = new User())
             {
                 StringBuilder sb = new StringBuilder();
                 for (int i = 0; i < 100000; i++) sb.Append("20200101,1230," + i + "\n");
@@ -67,7 +67,7 @@ namespace DesktopHDFT.Tests
         [Fact]
         public void HeadersSplitsTheDataLinesIntoColumns()
         {
-            using (Session s = new Session())
+            using (User s = new User())
             {
                 s.Import(s.Write("in.txt", SeparateFile));
                 s.Headers(2);
@@ -78,7 +78,7 @@ namespace DesktopHDFT.Tests
                 Assert.Equal("File appears to have 3 columns of data.", s.Status(3));
                 Assert.True(s.Enabled("btnIdentify"));
             }
-            using (Session s = new Session())
+            using (User s = new User())
             {
                 // The double space makes the last line of this tab file split into one field more.
                 s.Import(s.Write("tab.txt", "01/01/2020 12:30\t100\n01/02/2020  12:30\t200\n"));
@@ -91,11 +91,11 @@ namespace DesktopHDFT.Tests
         [Fact]
         public void ImportCancelledKeepsTheEarlierFileForHeaders()
         {
-            using (Session s = new Session())
+            using (User s = new User())
             {
                 s.Import(s.Write("in.txt", SeparateFile));
-                Session.ChooseFile("Open", "Cancel", null);
-                Session.Click(s.Form, "btnImport");
+                User.ChooseFile("Open", "Cancel", null);
+                User.Click(s.Form, "btnImport");
                 s.Headers(2);
                 Assert.Equal(new[] { "Col 0", "Col 1", "Col 2" }, s.Columns());
                 Assert.Equal(2, ProcessFileInfo.getProcessInfo(false).FirstLine);
@@ -105,10 +105,10 @@ namespace DesktopHDFT.Tests
         [Fact]
         public void HeadersLeftInPlaceGiveTheVariableWidthMessage()
         {
-            using (Session s = new Session())
+            using (User s = new User())
             {
                 s.Import(s.Write("in.txt", "Flow at the gauge\n20200101,1230,100\n"));
-                Func<bool> shown = Session.CloseMessage("File has variable number of columns.");
+                Func<bool> shown = User.CloseMessage("File has variable number of columns.");
                 s.Headers(0);
                 Assert.True(shown());
                 Assert.Equal(0, ProcessFileInfo.getProcessInfo(false).FirstLine);
@@ -120,7 +120,7 @@ namespace DesktopHDFT.Tests
         [Fact]
         public void IdentifyKeepsTheNamedColumnsAndCancelChangesNothing()
         {
-            using (Session s = new Session())
+            using (User s = new User())
             {
                 s.Import(s.Write("in.txt", "Date,Time,Stage,Flow\n20200101,1230,3.1,100\n"));
                 s.Headers(1);
@@ -142,7 +142,7 @@ namespace DesktopHDFT.Tests
         [Fact]
         public void ConvertAddsTheConvertedColumn()
         {
-            using (Session s = Identified())
+            using (User s = Identified())
             {
                 s.Convert(f => ChooseUnits(f, "cms"));
                 Assert.Equal(new[] { "Date", "Time", "Flow Rate cfs", "Flow Rate cms" }, s.Columns());
@@ -155,7 +155,7 @@ namespace DesktopHDFT.Tests
         [Fact]
         public void ExportWritesDateTabValue()
         {
-            using (Session s = Identified())
+            using (User s = Identified())
             {
                 Assert.Equal(new[] { "01/01/2020 12:30\t100", "01/02/2020 12:30\t-999", "01/03/2020 12:30\t200" }, s.Export());
                 Assert.Equal("File has been exported", s.Status(3));
@@ -165,7 +165,7 @@ namespace DesktopHDFT.Tests
         [Fact]
         public void MissingMarkerPassesConversionAndExportUnchanged()
         {
-            using (Session s = Identified())
+            using (User s = Identified())
             {
                 s.Convert(f => ChooseUnits(f, "cms"));
                 Assert.Equal("-999", s.Cell(1, 3));
@@ -179,15 +179,15 @@ namespace DesktopHDFT.Tests
         [InlineData("cbConvert2Linear", "10", "Flow Rate mm/day", "01/01/2020 12:30\t9.446")]
         public void FlowChoicesReachTheColumnAndTheFile(string choice, string input, string column, string firstLine)
         {
-            using (Session s = Identified())
+            using (User s = Identified())
             {
                 s.Convert(f =>
                 {
                     // A flow-rate unit picked before the cumulative choice is not its target unit.
                     if (choice == "cbConvert2Cumulative") ChooseUnits(f, "cms");
-                    Session.Get<CheckBox>(f, choice).Checked = true;
-                    if (choice == "cbConvert2Linear") Session.Get<TextBox>(f, "textBox1").Text = input;
-                    else if (input != null) Session.Get<ComboBox>(f, "cboCumulativeFlowUnits").SelectedItem = input;
+                    User.Get<CheckBox>(f, choice).Checked = true;
+                    if (choice == "cbConvert2Linear") User.Get<TextBox>(f, "textBox1").Text = input;
+                    else if (input != null) User.Get<ComboBox>(f, "cboCumulativeFlowUnits").SelectedItem = input;
                 });
                 Assert.Equal(column, s.Columns()[3]);
                 Assert.Equal(firstLine, s.Export()[0]);
@@ -197,10 +197,10 @@ namespace DesktopHDFT.Tests
         [Fact]
         public void ConvertClosedByItsCloseBoxChangesNothing()
         {
-            using (Session s = Identified())
+            using (User s = Identified())
             {
-                Session.When<frmConvert>(f => f.Close());
-                Session.Click(s.Form, "btnConvert");
+                User.When<frmConvert>(f => f.Close());
+                User.Click(s.Form, "btnConvert");
                 Assert.Equal(3, s.Columns().Length);
                 Assert.Equal("01/01/2020 12:30\t100", s.Export()[0]);
             }
@@ -209,20 +209,20 @@ namespace DesktopHDFT.Tests
         [Fact]
         public void ConvertRejectsAMissingOrNonPositiveDrainageArea()
         {
-            using (Session s = Identified())
+            using (User s = Identified())
             {
                 bool notPositive = false, missing = false, stayed = false;
                 s.Convert(f =>
                 {
-                    Func<bool> areaMessage = Session.CloseMessage("Input Error");
-                    Session.Get<CheckBox>(f, "cbConvert2Linear").Checked = true;
-                    Session.Get<TextBox>(f, "textBox1").Text = "0";
+                    Func<bool> areaMessage = User.CloseMessage("Input Error");
+                    User.Get<CheckBox>(f, "cbConvert2Linear").Checked = true;
+                    User.Get<TextBox>(f, "textBox1").Text = "0";
                     notPositive = areaMessage();
-                    Func<bool> doneMessage = Session.CloseMessage("Enter a number.");
-                    Session.Click(f, "btnDone");
+                    Func<bool> doneMessage = User.CloseMessage("Enter a number.");
+                    User.Click(f, "btnDone");
                     missing = doneMessage();
                     stayed = f.Visible;
-                    Session.Click(f, "btnCancel");
+                    User.Click(f, "btnCancel");
                 });
                 Assert.True(notPositive && missing && stayed);
                 Assert.Equal(3, s.Columns().Length);
@@ -235,7 +235,7 @@ namespace DesktopHDFT.Tests
         [InlineData("rbDateTime", "202001011230,100\n", "01/01/2020 12:30\t100")]
         public void ExportReadsEachDateLayout(string layout, string file, string line)
         {
-            using (Session s = new Session())
+            using (User s = new User())
             {
                 s.Import(s.Write("in.txt", "Date,Flow\n" + file));
                 s.Headers(1);
@@ -251,7 +251,7 @@ namespace DesktopHDFT.Tests
         [InlineData("rbDateTime", "202001011230\t1\t3.1\t12\t100\n", "2020010212\t1\t3.1\t12\t200\n202001031230\t1\t3.1\t12\t300\n", "01/01/2020 12:30\t100", "01/03/2020 12:30\t300")]
         public void ExportOfABigFileReadsItFromDisk(string layout, string line, string tail, string last1, string last2)
         {
-            using (Session s = new Session())
+            using (User s = new User())
             {
                 StringBuilder sb = new StringBuilder();
                 while (sb.Length <= 1200000) sb.Append(line);
@@ -272,7 +272,7 @@ namespace DesktopHDFT.Tests
         [InlineData("|", 1200000)]
         public void ExportKeepsEachEmptyFieldOfACommaOrPipeRow(string sep, int size)
         {
-            using (Session s = new Session())
+            using (User s = new User())
             {
                 StringBuilder sb = new StringBuilder("Date,Time,A,B,Flow\n20200101,1230,3.1,12,100\n".Replace(",", sep));
                 do sb.Append("20200102,1230,,,200\n".Replace(",", sep)); while (sb.Length <= size);
@@ -294,7 +294,7 @@ namespace DesktopHDFT.Tests
             try
             {
                 Assert.True(new CSHelp(program, null).Status);
-                using (Session s = new Session())
+                using (User s = new User())
                 {
                     Assert.True(OpenGuide(s));
                 }
@@ -308,10 +308,10 @@ namespace DesktopHDFT.Tests
         }
 
         /// <summary>Clicks Help > User Guide; true when the "not found" message came.</summary>
-        private static bool OpenGuide(Session s)
+        private static bool OpenGuide(User s)
         {
-            Func<bool> notFound = Session.CloseMessage("MS Word application not found.");
-            ToolStripMenuItem help = (ToolStripMenuItem)Session.Get<MenuStrip>(s.Form, "menuStrip1").Items[0];
+            Func<bool> notFound = User.CloseMessage("MS Word application not found.");
+            ToolStripMenuItem help = (ToolStripMenuItem)User.Get<MenuStrip>(s.Form, "menuStrip1").Items[0];
             help.DropDownItems["userGuideToolStripMenuItem"].PerformClick();
             return notFound();
         }
@@ -319,8 +319,8 @@ namespace DesktopHDFT.Tests
         [Fact]
         public void ExitClosesTheWindow()
         {
-            Session s = new Session();
-            Session.Click(s.Form, "btnExit");
+            User s = new User();
+            User.Click(s.Form, "btnExit");
             Assert.True(s.Form.IsDisposed || !s.Form.Visible);
         }
     }

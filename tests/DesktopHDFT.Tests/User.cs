@@ -14,19 +14,19 @@ namespace DesktopHDFT.Tests
     /// Drives the shown main window as a user would: each dialog is answered from a timer that
     /// ticks inside the dialog's own modal loop.
     /// </summary>
-    internal sealed class Session : IDisposable
+    internal sealed class User : IDisposable
     {
         public readonly MainForm Form = new MainForm();
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "hdft-" + Guid.NewGuid().ToString("N"));
 
-        static Session()
+        static User()
         {
             // A failure inside a dialog's handler then ends the test instead of waiting on an
             // error dialog.
             Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
         }
 
-        public Session()
+        public User()
         {
             Directory.CreateDirectory(_dir);
             Form.Show();
